@@ -1,6 +1,7 @@
 using System.Threading.Tasks;
 using Microsoft.Extensions.DependencyInjection;
 using Volo.Abp.Authorization.Permissions;
+using Volo.Abp.Features;
 using Volo.Abp.SimpleStateChecking;
 
 namespace Zalvotia.Ics.DeviceHealth.Permissions;
@@ -21,6 +22,6 @@ public class DeviceHealthEnableStateChecker: ISimpleStateChecker<PermissionDefin
     {
         // Resolved per check rather than in the constructor, because the checker is created once
         // at definition time with no service provider.
-        return await context.ServiceProvider.GetRequiredService<global::Volo.Abp.Features.IFeatureChecker>().IsEnabledAsync(_featureName);
+        return await context.ServiceProvider.GetRequiredService<IFeatureChecker>().IsEnabledAsync(_featureName);
     }
 }
