@@ -1,4 +1,3 @@
-using Zalvotia.Ics.DeviceHealth.Infos;
 using Volo.Abp.Application;
 using Volo.Abp.Authorization;
 using Volo.Abp.Features;
